@@ -105,7 +105,7 @@ namespace Ixlelin.UserPanel
 				_UID08029BV.ZZLookup = _UID08029BV.ZZPanels["UID08029B", "lookup"];
 				_UID08029BV.ZZWebOption = _UID08029BV.ZZPanels["UID08029B", "column"];
 				_UID08029BV.ZZEventStage = _UID08029BV.ZZPanels["UID08029B", "stage"];
-				this.oWebWxfPanel.VIEW_STATUS = _UID08029BV.ZZPanels.getVContexts("UID08029B", "view_status");
+				_UID08029BV.ZZWxfPanel.VIEW_STATUS = _UID08029BV.ZZPanels.getVContexts("UID08029B", "view_status");
 				objEntity.MR_NO = _UID08029BV.ZZPanels["UID08029A", "XMR_NO"];
 			}
 			// MR_NO always comes from the UID08029A panel, whatever the branch. Every retrieve is

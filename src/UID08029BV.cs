@@ -737,8 +737,8 @@ namespace Ixlelin.UserPanel
 			dbTool.Process();
 			objWebBTNS                  = dbTool.XWebBTNS;
 			ZZBTNS objBTNS				= new ZZBTNS();
-			// The function and print button sets are processed here, but their BTNS are not added
-			// to the window. Only the basic toolbar from dbTool is added.
+			// The function and print button sets are processed here, and each one that is defined
+			// is added to the window ahead of the basic toolbar from dbTool.
 			objBTNS.BTNS_CODE			= "UID08029B_FUNS;" + "Basic_VFS";
 
 			
@@ -749,6 +749,7 @@ namespace Ixlelin.UserPanel
 			objBTNS.Process();
 			if (objBTNS.BTNS != null)
 			{
+				oWindow.AddToolBar(objBTNS.BTNS);
 			}
 			objBTNS						= new ZZBTNS();
 			objBTNS.BTNS_CODE			= "ADVANCE;" + "UID08029B";
@@ -760,6 +761,7 @@ namespace Ixlelin.UserPanel
 			objBTNS.Process();
 			if (objBTNS.BTNS != null)
 			{
+				oWindow.AddToolBar(objBTNS.BTNS);
 			}
 			oWindow.AddToolBar(objWebBTNS);
 			//------------------------------------------------------------
@@ -835,6 +837,10 @@ namespace Ixlelin.UserPanel
 		{
 			get { return _WebOption.Text; }
 			set { _WebOption.Text = value; }
+		}
+		public WebCellsPanel ZZWxfPanel
+		{
+			get { return _WebCellsPanel; }
 		}
 		public WebPanels ZZPanels
 		{
