@@ -96,15 +96,11 @@ namespace Ixlelin.Framework.UI
 			objCaptions.LoadCaption();
 			objWriter.Write("<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"><title>" + H(_UID_CODE) + "</title><style>" + STYLE
 				+ "</style><script>\n" + SCRIPT + "</script></head><body>\n<form id=\"ZZMain\" method=\"post\" action=\"" + H(_ACTION) + "\" onsubmit=\"return false;\">\n");
-			Hidden(objWriter, "ZZLiveBlock", _ZZLiveBlock);
-			Hidden(objWriter, "LOGON_LANG", _LOGON_LANG);
-			Hidden(objWriter, "ZZEventArgs", "");
-			Hidden(objWriter, "ZZEventOpts", "");
-			Hidden(objWriter, "ZZEventStatus", "");
-			Hidden(objWriter, "ZZEventStage", "");
-			Hidden(objWriter, "ZZVIEW_STATUS_CODE", _VIEW_STATUS_CODE);
-			Hidden(objWriter, "ZZVIEW_STAGEU_CODE", _VIEW_STAGEU_CODE);
-			Hidden(objWriter, "IsPostBack", "Y");
+			// The page state travels back; the ZZEvent... fields stay empty until the script posts an event.
+			foreach (string cName in XStatus.FIELDS)
+			{
+				Hidden(objWriter, cName, cName == "IsPostBack" ? "Y" : cName.StartsWith("ZZEvent") ? "" : _WindowsStatus[cName]);
+			}
 			if (_Panels != null)
 				foreach (KeyValuePair<string, string> objPair in _Panels.Values) Hidden(objWriter, "ZZPNL." + objPair.Key, objPair.Value);
 			foreach (WebBTNS objBTNS in _ToolBars)
