@@ -11,33 +11,15 @@ namespace Ixlelin.Framework.Business
 	/// SECURITY_RIGHT). A row whose ZSECURITY_RIGHT is above the user's SECURITY_RIGHT is not
 	/// read, changed or deleted; a table without that column is not narrowed.
 	/// </summary>
-	public class ZZDataPermission
+	public class ZZDataPermission : BLogic
 	{
-		private string _ZZLiveBlock = "";
-		private string _ZZLOGON_ID = "";
 		private string _TABLE_NAME = "";
-		private StreamContext _Trans;
 		private VContexts _ACCESS_AUTH = new VContexts();
 
-		public string ZZLiveBlock
-		{
-			set { _ZZLiveBlock = value; }
-			get { return _ZZLiveBlock; }
-		}
-		public string ZZLOGON_ID
-		{
-			set { _ZZLOGON_ID = value; }
-			get { return _ZZLOGON_ID; }
-		}
 		public string TABLE_NAME
 		{
 			set { _TABLE_NAME = value; }
 			get { return _TABLE_NAME; }
-		}
-		public StreamContext Trans
-		{
-			set { _Trans = value; }
-			get { return _Trans; }
 		}
 		public VContexts ACCESS_AUTH
 		{
@@ -46,8 +28,8 @@ namespace Ixlelin.Framework.Business
 
 		public void DataAccessRight()
 		{
-			List<VContexts> objRows = _Trans.Select(new StreamCommand("select SECURITY_CODE1, SECURITY_CODE2, SECURITY_CODE3, SECURITY_CODE4,"
-				+ " SECURITY_CODE5, SECURITY_CODE6, SECURITY_RIGHT from ZZDATAAUTH where LOGON_ID = @p0 and TABLE_NAME = @p1", _ZZLOGON_ID, _TABLE_NAME));
+			List<VContexts> objRows = Trans.Select(new StreamCommand("select SECURITY_CODE1, SECURITY_CODE2, SECURITY_CODE3, SECURITY_CODE4,"
+				+ " SECURITY_CODE5, SECURITY_CODE6, SECURITY_RIGHT from ZZDATAAUTH where LOGON_ID = @p0 and TABLE_NAME = @p1", ZZLOGON_ID, _TABLE_NAME));
 			_ACCESS_AUTH = objRows.Count > 0 ? objRows[0] : new VContexts();
 		}
 

@@ -11,12 +11,9 @@ namespace Ixlelin.Framework.Business
 	/// Field defaults of a screen (table ZZDEFAULT): a default fills an empty value; a value
 	/// already there stays.
 	/// </summary>
-	public class ZZDefault
+	public class ZZDefault : BLogic
 	{
 		private string _UID_CODE = "";
-		private string _ZZLiveBlock = "";
-		private string _ZZLOGON_ID = "";
-		private StreamContext _Trans;
 		private Dictionary<string, string> _Defaults;
 		private XConvert _Convert = new XConvert();
 
@@ -24,21 +21,6 @@ namespace Ixlelin.Framework.Business
 		{
 			set { _UID_CODE = value; }
 			get { return _UID_CODE; }
-		}
-		public string ZZLiveBlock
-		{
-			set { _ZZLiveBlock = value; }
-			get { return _ZZLiveBlock; }
-		}
-		public string ZZLOGON_ID
-		{
-			set { _ZZLOGON_ID = value; }
-			get { return _ZZLOGON_ID; }
-		}
-		public StreamContext Trans
-		{
-			set { _Trans = value; }
-			get { return _Trans; }
 		}
 
 		public string getDefault(string cFIELD_NAME, string cValue)
@@ -66,7 +48,7 @@ namespace Ixlelin.Framework.Business
 			if (_Defaults == null)
 			{
 				_Defaults = new Dictionary<string, string>();
-				foreach (VContexts objRow in _Trans.Select(new StreamCommand("select FIELD_NAME, DEFAULT_VALUE from ZZDEFAULT where UID_CODE = @p0", _UID_CODE)))
+				foreach (VContexts objRow in Trans.Select(new StreamCommand("select FIELD_NAME, DEFAULT_VALUE from ZZDEFAULT where UID_CODE = @p0", _UID_CODE)))
 				{
 					_Defaults[objRow.getValue("FIELD_NAME")] = objRow.getValue("DEFAULT_VALUE");
 				}

@@ -9,29 +9,15 @@ namespace Ixlelin.Framework.Business
 	/// <summary>
 	/// Settings (table ZZSETTING): the user's value, else the general one (LOGON_ID ''), else the default.
 	/// </summary>
-	public class ZZSetting
+	public class ZZSetting : BLogic
 	{
-		private string _ZZLOGON_ID = "";
-		private StreamContext _Trans;
-
-		public string ZZLOGON_ID
-		{
-			set { _ZZLOGON_ID = value; }
-			get { return _ZZLOGON_ID; }
-		}
-		public StreamContext Trans
-		{
-			set { _Trans = value; }
-			get { return _Trans; }
-		}
-
 		/// <summary>
 		/// "YES" is true.
 		/// </summary>
 		public bool getBoolean(string cSETTING_CODE, string cDefault)
 		{
-			List<VContexts> objRows = _Trans.Select(new StreamCommand("select SETTING_VALUE from ZZSETTING where SETTING_CODE = @p0"
-				+ " and (LOGON_ID = @p1 or LOGON_ID = '') order by LOGON_ID desc", cSETTING_CODE, _ZZLOGON_ID));
+			List<VContexts> objRows = Trans.Select(new StreamCommand("select SETTING_VALUE from ZZSETTING where SETTING_CODE = @p0"
+				+ " and (LOGON_ID = @p1 or LOGON_ID = '') order by LOGON_ID desc", cSETTING_CODE, ZZLOGON_ID));
 			return (objRows.Count > 0 ? objRows[0].getValue("SETTING_VALUE") : cDefault).ToUpper() == "YES";
 		}
 	}
