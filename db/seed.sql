@@ -1,3 +1,4 @@
+-- Sample data and configuration. The logon session LB0001 (user ADMIN) stands in for sign-in, which is not part of this program.
 INSERT INTO ZZLIVEBLOCK VALUES ('LB0001', 'ADMIN', 'zh-CN');
 INSERT INTO ZZDOCSRIGHT VALUES ('UID08029B', 'ADMIN', 'ACCESS'), ('UID08029B', 'ADMIN', 'ADDNEW'), ('UID08029B', 'ADMIN', 'UPDATE'),
   ('UID08029B', 'ADMIN', 'DELETE'), ('UID08029B', 'ADMIN', 'SECURITY_CODE');
