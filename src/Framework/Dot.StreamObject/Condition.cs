@@ -52,7 +52,7 @@ namespace Dot.StreamObject
 
 		internal static string ColumnOf(string cColumn, ICollection<string> objColumns)
 		{
-			string cName = (cColumn ?? "").Substring((cColumn ?? "").LastIndexOf('.') + 1).ToUpper();
+			string cName = cColumn.Substring(cColumn.LastIndexOf('.') + 1).ToUpper();
 			return objColumns.Contains(cName) ? cName : "";
 		}
 

@@ -50,17 +50,32 @@ namespace Ixlelin.Framework.Business
 			string cArgs = _ZZEventArgs;
 			if (cArgs == "SAVE")
 			{
-				if (_ZZVIEW_STATUS_CODE == "ADDNEW") OnAddNew();
-				else OnUpdate();
+				if (_ZZVIEW_STATUS_CODE == "ADDNEW")
+				{
+					OnAddNew();
+				}
+				else
+				{
+					OnUpdate();
+				}
 			}
-			else if (cArgs == "DELETE") OnDelete();
-			else if (cArgs == "DEFAULT") OnDefault();
+			else if (cArgs == "DELETE")
+			{
+				OnDelete();
+			}
+			else if (cArgs == "DEFAULT")
+			{
+				OnDefault();
+			}
 			else if (cArgs.StartsWith("USERDEF;"))
 			{
 				string[] cParts = cArgs.Split(';');
 				OnUserDef(cParts[1], cParts.Length > 2 ? cParts[2] : "");
 			}
-			else OnRetrieve(cArgs);
+			else
+			{
+				OnRetrieve(cArgs);
+			}
 		}
 
 		public virtual void Render(HtmlTextWriter objTextWriter)

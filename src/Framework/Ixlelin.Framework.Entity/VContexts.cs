@@ -68,11 +68,6 @@ namespace Ixlelin.Framework.Entity
 			get { return _Values[i]; }
 		}
 
-		internal List<string> Names
-		{
-			get { return _Names; }
-		}
-
 		/// <summary>
 		/// The row as Base64("name=value") pairs joined by "|", the form Spliter reads.
 		/// </summary>

@@ -51,7 +51,12 @@ namespace Ixlelin.Framework.UI
 		internal bool IsEditable(string cStatus)
 		{
 			foreach (string cX in _STATUS_CODE.Split(','))
-				if (cX.Trim() == cStatus) return true;
+			{
+				if (cX.Trim() == cStatus)
+				{
+					return true;
+				}
+			}
 			return false;
 		}
 
@@ -61,17 +66,32 @@ namespace Ixlelin.Framework.UI
 		internal string Attributes(bool bEdit)
 		{
 			string cX = " name=\"" + Window.H(_Name) + "\" id=\"" + Window.H(_Name) + "\"";
-			if (_OnBlurEvents != "") cX += " onblur=\"" + Window.H(_OnBlurEvents) + "\"";
-			if (!bEdit) cX += " readonly";
-			if (_Compulsory && !IsEditable("ADDNEW")) cX += " data-keep=\"Y\"";
+			if (_OnBlurEvents != "")
+			{
+				cX += " onblur=\"" + Window.H(_OnBlurEvents) + "\"";
+			}
+			if (!bEdit)
+			{
+				cX += " readonly";
+			}
+			if (_Compulsory && !IsEditable("ADDNEW"))
+			{
+				cX += " data-keep=\"Y\"";
+			}
 			return cX;
 		}
 
 		internal void DrawInput(HtmlTextWriter objWriter, bool bEdit, string cTitle)
 		{
 			string cX = "<input type=\"text\"" + Attributes(bEdit);
-			if (_Length > 0) cX += " size=\"" + Math.Min(_Length, 60) + "\" maxlength=\"" + _Length + "\"";
-			if (cTitle != "") cX += " title=\"" + Window.H(cTitle) + "\"";
+			if (_Length > 0)
+			{
+				cX += " size=\"" + Math.Min(_Length, 60) + "\" maxlength=\"" + _Length + "\"";
+			}
+			if (cTitle != "")
+			{
+				cX += " title=\"" + Window.H(cTitle) + "\"";
+			}
 			objWriter.Write(cX + " value=\"" + Window.H(Value) + "\">");
 		}
 

@@ -37,7 +37,10 @@ namespace Ixlelin.Framework.UI
 		public void OnInit(HttpContext objHttpContext)
 		{
 			string cPage = Window.XPosted(objHttpContext, _Name + ".PAGE");
-			if (cPage != null) _VIEW_STATUS.setValue("PAGE", cPage);
+			if (cPage != null)
+			{
+				_VIEW_STATUS.setValue("PAGE", cPage);
+			}
 		}
 
 		public void AddSimpleWhereClause(string cTable_Name, string cColumn_Name, string cValue)
@@ -63,8 +66,14 @@ namespace Ixlelin.Framework.UI
 			ZZQLite oQL = oSQL.oZZQLite;
 			foreach (string[] cX in _Clauses)
 			{
-				if (cX[0] == "S") oQL.AddSimpleWhereClause(cX[1], cX[2], cX[3]);
-				else oQL.AddXWhereClause(cX[1], cX[2], cX[3]);
+				if (cX[0] == "S")
+				{
+					oQL.AddSimpleWhereClause(cX[1], cX[2], cX[3]);
+				}
+				else
+				{
+					oQL.AddXWhereClause(cX[1], cX[2], cX[3]);
+				}
 			}
 			oQL.Make();
 			List<AttributeMapping> objColumns = new List<AttributeMapping>(oQL.AttributeMappings);
@@ -75,7 +84,10 @@ namespace Ixlelin.Framework.UI
 			for (; !oRows.EOF; oRows.MoveNext())
 			{
 				object[] objRow = new object[objColumns.Count];
-				for (int i = 0; i < objRow.Length; i++) objRow[i] = oRows[i];
+				for (int i = 0; i < objRow.Length; i++)
+				{
+					objRow[i] = oRows[i];
+				}
 				objRows.Add(objRow);
 			}
 			oRows.Close();
@@ -102,7 +114,10 @@ namespace Ixlelin.Framework.UI
 				for (int i = 0; i < objColumns.Count; i++)
 				{
 					_Wxf[objColumns[i].Name] = objRows[r][i];
-					if (objKeys[i]) oPK_DATA += (oPK_DATA == "" ? "" : "|") + ZZGeneral.Base64Encoder(objColumns[i].ColumnName + "=" + objRows[r][i]);
+					if (objKeys[i])
+					{
+						oPK_DATA += (oPK_DATA == "" ? "" : "|") + ZZGeneral.Base64Encoder(objColumns[i].ColumnName + "=" + objRows[r][i]);
+					}
 				}
 				_Wxf.PK_DATA = oPK_DATA;
 				_Wxf.Update();
@@ -116,10 +131,15 @@ namespace Ixlelin.Framework.UI
 		{
 			int nPage = Math.Max(1, _VIEW_STATUS.getInteger("PAGE"));
 			objWriter.Write("<input type=\"hidden\" name=\"" + Window.H(_Name + ".PAGE") + "\" value=\"" + nPage + "\">");
-			if (!_IsRender || _Wxf == null) return;
+			if (!_IsRender || _Wxf == null)
+			{
+				return;
+			}
 			objWriter.Write("<table class=\"list\" id=\"" + Window.H(_Name) + "\"><tr>");
 			foreach (AttributeMapping objColumn in _Wxf.Columns)
+			{
 				objWriter.Write("<th>" + Window.H(objCaptions.Caption(_UID_CODE, "lbl_" + objColumn.Name)) + "</th>");
+			}
 			objWriter.Write("</tr>");
 			foreach (VContexts objRow in _Wxf.Rows)
 			{
@@ -127,17 +147,28 @@ namespace Ixlelin.Framework.UI
 				objWriter.Write("<tr" + (cPK_DATA == _Pointer_Value ? " class=\"current\"" : "")
 					+ " onclick=\"" + Window.H("ZZPick('" + Window.JS(cPK_DATA) + "')") + "\">");
 				foreach (AttributeMapping objColumn in _Wxf.Columns)
+				{
 					objWriter.Write("<td>" + Window.H(objRow.getValue(objColumn.Name)) + "</td>");
+				}
 				objWriter.Write("</tr>");
 			}
 			objWriter.Write("</table>");
 			int nPages = (_ROW_COUNT + Size - 1) / Size;
-			if (nPages < 2) return;
+			if (nPages < 2)
+			{
+				return;
+			}
 			objWriter.Write("<div class=\"pages\">");
 			for (int p = 1; p <= nPages; p++)
 			{
-				if (p == nPage) objWriter.Write("<b>" + p + "</b> ");
-				else objWriter.Write("<a href=\"#\" onclick=\"" + Window.H("ZZPage('" + Window.JS(_Name) + "'," + p + ");return false;") + "\">" + p + "</a> ");
+				if (p == nPage)
+				{
+					objWriter.Write("<b>" + p + "</b> ");
+				}
+				else
+				{
+					objWriter.Write("<a href=\"#\" onclick=\"" + Window.H("ZZPage('" + Window.JS(_Name) + "'," + p + ");return false;") + "\">" + p + "</a> ");
+				}
 			}
 			objWriter.Write("</div>");
 		}

@@ -14,7 +14,10 @@ namespace Ixlelin.Framework.UI
 			get
 			{
 				decimal nValue;
-				if (!decimal.TryParse(Text, NumberStyles.Number, CultureInfo.InvariantCulture, out nValue)) return Text;
+				if (!decimal.TryParse(Text, NumberStyles.Number, CultureInfo.InvariantCulture, out nValue))
+				{
+					return Text;
+				}
 				return nValue.ToString("F" + Math.Max(0, Decimal_Point), CultureInfo.InvariantCulture);
 			}
 		}

@@ -11,8 +11,14 @@ namespace Ixlelin.Framework.UI
 		internal override void Draw(HtmlTextWriter objWriter, bool bEdit)
 		{
 			string cX = "<textarea" + Attributes(bEdit);
-			if (Height > 0) cX += " rows=\"" + Height + "\"";
-			if (Length > 0) cX += " cols=\"" + Math.Min(Length, 60) + "\" maxlength=\"" + Length + "\"";
+			if (Height > 0)
+			{
+				cX += " rows=\"" + Height + "\"";
+			}
+			if (Length > 0)
+			{
+				cX += " cols=\"" + Math.Min(Length, 60) + "\" maxlength=\"" + Length + "\"";
+			}
 			objWriter.Write(cX + ">" + Window.H(Text) + "</textarea>");
 		}
 	}

@@ -59,7 +59,10 @@ namespace Ixlelin.Framework.UI
 		}
 		public void AddToolBar(WebBTNS objBTNS)
 		{
-			if (objBTNS != null) _ToolBars.Add(objBTNS);
+			if (objBTNS != null)
+			{
+				_ToolBars.Add(objBTNS);
+			}
 		}
 
 		/// <summary>
@@ -67,7 +70,10 @@ namespace Ixlelin.Framework.UI
 		/// </summary>
 		public void OnInit(HttpContext objHttpContext)
 		{
-			if (objHttpContext == null) return;
+			if (objHttpContext == null)
+			{
+				return;
+			}
 			_ACTION = objHttpContext.Request.Path;
 			bool bPost = (XPosted(objHttpContext, "IsPostBack") ?? "") != "";
 			string cValue;
@@ -76,13 +82,30 @@ namespace Ixlelin.Framework.UI
 				foreach (AComponent objComponent in _XForm.Objects)
 				{
 					cValue = XPosted(objHttpContext, objComponent.Name);
-					if (objComponent is WebCheckBox && bPost) objComponent.Text = cValue ?? "";
-					else if (cValue != null) objComponent.Text = cValue;
+					if (objComponent is WebCheckBox && bPost)
+					{
+						objComponent.Text = cValue ?? "";
+					}
+					else if (cValue != null)
+					{
+						objComponent.Text = cValue;
+					}
 				}
 			}
-			if (_LookUp == null) return;
-			if ((cValue = XPosted(objHttpContext, "ZZLookup")) != null) _LookUp.Text = cValue;
-			if (_LookUp.XWebOption != null && (cValue = XPosted(objHttpContext, _LookUp.XWebOption.Name)) != null) _LookUp.XWebOption.Text = cValue;
+			if (_LookUp == null)
+			{
+				return;
+			}
+			cValue = XPosted(objHttpContext, "ZZLookup");
+			if (cValue != null)
+			{
+				_LookUp.Text = cValue;
+			}
+			cValue = _LookUp.XWebOption == null ? null : XPosted(objHttpContext, _LookUp.XWebOption.Name);
+			if (cValue != null)
+			{
+				_LookUp.XWebOption.Text = cValue;
+			}
 		}
 
 		/// <summary>
@@ -102,17 +125,28 @@ namespace Ixlelin.Framework.UI
 				Hidden(objWriter, cName, cName == "IsPostBack" ? "Y" : cName.StartsWith("ZZEvent") ? "" : _WindowsStatus[cName]);
 			}
 			if (_Panels != null)
-				foreach (KeyValuePair<string, string> objPair in _Panels.Values) Hidden(objWriter, "ZZPNL." + objPair.Key, objPair.Value);
+			{
+				foreach (KeyValuePair<string, string> objPair in _Panels.Values)
+				{
+					Hidden(objWriter, "ZZPNL." + objPair.Key, objPair.Value);
+				}
+			}
 			foreach (WebBTNS objBTNS in _ToolBars)
 			{
 				string cButtons = "";
 				foreach (Ixlelin.Framework.Entity.VContexts objRow in objBTNS.Rows)
 				{
-					if (Array.IndexOf(objRow.getValue("SHOW_STATUS").Replace(" ", "").Split(','), cStatus) < 0) continue;
+					if (Array.IndexOf(objRow.getValue("SHOW_STATUS").Replace(" ", "").Split(','), cStatus) < 0)
+					{
+						continue;
+					}
 					cButtons += "<input type=\"button\" value=\"" + H(objCaptions.Caption(_UID_CODE, objRow.getValue("LABEL_ID"))) + "\" onclick=\""
 						+ H("ZZPost('" + JS(objRow.getValue("EVENT_ARGS")) + "','" + JS(objRow.getValue("EVENT_STATUS")) + "')") + "\"> ";
 				}
-				if (cButtons != "") objWriter.Write("\n<div class=\"bar\">" + cButtons + "</div>");
+				if (cButtons != "")
+				{
+					objWriter.Write("\n<div class=\"bar\">" + cButtons + "</div>");
+				}
 			}
 			if (_Exceptions != null)
 			{
@@ -120,8 +154,14 @@ namespace Ixlelin.Framework.UI
 				{
 					string cLabel = "lbl_" + objException.Name;
 					string cMessage = objCaptions.Caption(_UID_CODE, objException.Logistic ?? "");
-					if (objCaptions.Caption(_UID_CODE, cLabel) != cLabel) cMessage = objCaptions.Caption(_UID_CODE, cLabel) + ": " + cMessage;
-					if (!string.IsNullOrEmpty(objException.Refx)) cMessage += " (" + objException.Refx + ")";
+					if (objCaptions.Caption(_UID_CODE, cLabel) != cLabel)
+					{
+						cMessage = objCaptions.Caption(_UID_CODE, cLabel) + ": " + cMessage;
+					}
+					if (!string.IsNullOrEmpty(objException.Refx))
+					{
+						cMessage += " (" + objException.Refx + ")";
+					}
 					objWriter.Write("\n<div class=\"msg\">" + H(cMessage) + "</div>");
 				}
 			}
@@ -130,20 +170,31 @@ namespace Ixlelin.Framework.UI
 				objWriter.Write("\n<div class=\"lookup\"><input type=\"text\" name=\"ZZLookup\" id=\"ZZLookup\" value=\"" + H(_LookUp.Text)
 					+ "\" onkeydown=\"if(event.keyCode==13){ZZPost('LOOKUP','VIEW');return false;}\"> ");
 				WebOption objOption = _LookUp.XWebOption;
-				if (objOption != null && objOption.STATUS_CODE == "HIDDEN") Hidden(objWriter, objOption.Name, objOption.Text);
+				if (objOption != null && objOption.STATUS_CODE == "HIDDEN")
+				{
+					Hidden(objWriter, objOption.Name, objOption.Text);
+				}
 				else if (objOption != null)
 				{
 					objWriter.Write("<select name=\"" + H(objOption.Name) + "\" id=\"" + H(objOption.Name) + "\">");
 					foreach (string[] cPair in objOption.Options)
+					{
 						objWriter.Write("<option value=\"" + H(cPair[0]) + "\"" + (cPair[0] == objOption.Text ? " selected" : "") + ">" + H(cPair[1]) + "</option>");
+					}
 					objWriter.Write("</select> ");
 				}
 				objWriter.Write("<input type=\"button\" value=\"" + H(objCaptions.Caption(_UID_CODE, "lbl_BTN_LOOKUP")) + "\" onclick=\"ZZPost('LOOKUP','VIEW')\"></div>");
 			}
 			objWriter.Write("\n");
-			if (_XForm != null) _XForm.Render(objWriter, cStatus);
+			if (_XForm != null)
+			{
+				_XForm.Render(objWriter, cStatus);
+			}
 			objWriter.Write("\n");
-			if (_WxfPanel != null) _WxfPanel.Render(objWriter, objCaptions);
+			if (_WxfPanel != null)
+			{
+				_WxfPanel.Render(objWriter, objCaptions);
+			}
 			objWriter.Write("\n</form></body></html>\n");
 			objWriter.Flush();
 		}
@@ -169,7 +220,10 @@ namespace Ixlelin.Framework.UI
 		/// </summary>
 		internal static string XPosted(HttpContext objHttpContext, string cName)
 		{
-			if (objHttpContext == null) return null;
+			if (objHttpContext == null)
+			{
+				return null;
+			}
 			return objHttpContext.Request.Form[cName] ?? objHttpContext.Request.QueryString[cName];
 		}
 

@@ -42,8 +42,16 @@ namespace Ixlelin.Framework.UI
 			objWriter.Write("<div id=\"ZZXForm\">");
 			Layout(objWriter, objList.Where(o => !o.IsHidden), cStatus, false);
 			foreach (AComponent objComponent in objList)
-				if (objComponent.IsHidden) objComponent.DrawHidden(objWriter);
-			if (_AuthObjects.Count > 0) Layout(objWriter, _AuthObjects, cStatus, true);
+			{
+				if (objComponent.IsHidden)
+				{
+					objComponent.DrawHidden(objWriter);
+				}
+			}
+			if (_AuthObjects.Count > 0)
+			{
+				Layout(objWriter, _AuthObjects, cStatus, true);
+			}
 			objWriter.Write("</div>");
 		}
 
@@ -66,12 +74,21 @@ namespace Ixlelin.Framework.UI
 				if (objComponent.NEW_CELL || bAuth || !bCell)
 				{
 					string cX = (bCell ? "</td>" : "") + "<th>" + Window.H(objComponent.Caption) + (objComponent.Compulsory ? " *" : "") + "</th><td";
-					if (objComponent.COLSPAN > 1) cX += " colspan=\"" + objComponent.COLSPAN + "\"";
-					if (objComponent.ROWSPAN > 1) cX += " rowspan=\"" + objComponent.ROWSPAN + "\"";
+					if (objComponent.COLSPAN > 1)
+					{
+						cX += " colspan=\"" + objComponent.COLSPAN + "\"";
+					}
+					if (objComponent.ROWSPAN > 1)
+					{
+						cX += " rowspan=\"" + objComponent.ROWSPAN + "\"";
+					}
 					objWriter.Write(cX + ">");
 					bCell = true;
 				}
-				else objWriter.Write(" ");
+				else
+				{
+					objWriter.Write(" ");
+				}
 				objComponent.Draw(objWriter, !bAuth && objComponent.IsEditable(cStatus));
 			}
 			objWriter.Write((bCell ? "</td>" : "") + (bRow ? "</tr>" : "") + "</table>");
@@ -83,10 +100,6 @@ namespace Ixlelin.Framework.UI
 		internal List<AComponent> Objects
 		{
 			get { return _Objects; }
-		}
-		internal List<VContexts> Depends
-		{
-			get { return _Depends; }
 		}
 		public string UID_CODE
 		{

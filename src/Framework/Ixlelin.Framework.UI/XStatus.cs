@@ -21,7 +21,9 @@ namespace Ixlelin.Framework.UI
 		public void OnInit(HttpContext objHttpContext)
 		{
 			foreach (string cName in FIELDS)
+			{
 				_Values[cName] = ZZGeneral.XRequest(objHttpContext, cName);
+			}
 		}
 
 		public string this[string cName]

@@ -32,15 +32,24 @@ namespace Ixlelin.Framework.UI
 			string cIn = "";
 			foreach (string cCode in _BTNS_CODE.Split(';'))
 			{
-				if (cCode == "") continue;
+				if (cCode == "")
+				{
+					continue;
+				}
 				cIn += (cIn == "" ? "@p" : ", @p") + objValues.Count;
 				objValues.Add(cCode);
 			}
-			if (cIn == "") return;
+			if (cIn == "")
+			{
+				return;
+			}
 			List<VContexts> objRows = _Trans.Select(new StreamCommand("select BTN_CODE, LABEL_ID, EVENT_ARGS, EVENT_STATUS, SHOW_STATUS from ZZBTNS"
 				+ " where BTN_CLASS_CODE = @p0 and (STAGEU_CODE = '' or STAGEU_CODE = @p1) and (DATA_STATUS = '' or DATA_STATUS = @p2)"
 				+ " and BTNS_CODE in (" + cIn + ") order by ORDINAL, BTN_CODE", objValues.ToArray()));
-			if (objRows.Count == 0) return;
+			if (objRows.Count == 0)
+			{
+				return;
+			}
 			_BTNS = new WebBTNS();
 			_BTNS.Rows = objRows;
 		}

@@ -19,10 +19,20 @@ namespace Ixlelin.Framework.UI
 		{
 			_Panels = new WebPanels();
 			HttpContext objContext = HttpContext.Current;
-			if (objContext == null) return;
+			if (objContext == null)
+			{
+				return;
+			}
 			foreach (NameValueCollection objValues in new NameValueCollection[] { objContext.Request.QueryString, objContext.Request.Form })
+			{
 				foreach (string cKey in objValues.AllKeys)
-					if (cKey != null && cKey.StartsWith("ZZPNL.")) _Panels.Values[cKey.Substring(6)] = objValues[cKey];
+				{
+					if (cKey != null && cKey.StartsWith("ZZPNL."))
+					{
+						_Panels.Values[cKey.Substring(6)] = objValues[cKey];
+					}
+				}
+			}
 		}
 
 		public string UID_CODE
