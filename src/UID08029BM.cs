@@ -454,7 +454,7 @@ namespace Ixlelin.UserPanel
             osql.Make();
             QueryRows xRows = new QueryRows(Trans);
             xRows.CommandText = osql.SQLStatement;
-            xRows.Top = 10;
+            xRows.Top = objEventArgs.Top;
             xRows.Open();
             Wxf oWxf = new Wxf();
             oWxf.XDeclareStart();
@@ -1087,6 +1087,7 @@ namespace Ixlelin.UserPanel
             objCondition                 = objRetrieveEntity.NewCondition();
             objCondition.Equals("MR_DT", _Entity.MR_DT);
             //[Update Condition ... MR_DT]
+            _DataPermission.TABLE_NAME = "MRVDTLM";
             _DataPermission.UpdateCondition(objCondition);
             EntityObject        _MRVDTLMEntity        = Trans.RetrieveEntity(objRetrieveEntity);
             if (_MRVDTLMEntity != null)

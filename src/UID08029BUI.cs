@@ -83,7 +83,7 @@ namespace Ixlelin.UserPanel
           _XEventArgs.Data["LOOKUP_DATA"] = _UID08029BV.ZZLookup;
           _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "MR_DT";
           _UID08029BV.ZZPanels["UID08029B", "lookup"] = _UID08029BV.ZZLookup;
-          _UID08029BV.ZZPanels["UID08029B", "column"] = _UID08029BV.ZZLookup;
+          _UID08029BV.ZZPanels["UID08029B", "column"] = _UID08029BV.ZZWebOption;
 				}
 			}
 			else if (cDefined_Code == "PICKUP")
@@ -282,8 +282,9 @@ namespace Ixlelin.UserPanel
 			}
 			catch (Exception e)
 			{
-				// Other errors are only logged, not added to the view. Any failure during rollback
-				// is ignored.
+				// Other errors are added to the view with their message and logged. Any failure
+				// during rollback is ignored.
+				_UID08029BV.Exceptions.Add(new LogisticException("UID08029B", e.Message, ""));
 				ZZTrace.Error(ZFILE_NAME, e);
 				try
 				{
