@@ -458,9 +458,8 @@ namespace Ixlelin.UserPanel
             xRows.Open();
             Wxf oWxf = new Wxf();
             oWxf.XDeclareStart();
-            foreach (AttributeMapping am in osql.AttributeMappings)
+            foreach (AttributeMapping attributeMapping in osql.AttributeMappings)
             {
-                AttributeMapping attributeMapping = am;
                 oWxf.XDeclare(attributeMapping);
             }
             oWxf.XDeclareFinal();
@@ -472,9 +471,8 @@ namespace Ixlelin.UserPanel
                 oPK_DATA = "";
                 oWxf.AddNew();
                 int i = 0;
-                foreach (AttributeMapping am in osql.AttributeMappings)
+                foreach (AttributeMapping attributeMapping in osql.AttributeMappings)
                 {
-                    AttributeMapping attributeMapping = am;
                     Object col = xRows[i];
                     oWxf[attributeMapping.Name] = col;
                     oZZCOLUMN.getDefault(attributeMapping.TableName, attributeMapping.ColumnName);
