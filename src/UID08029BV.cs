@@ -191,12 +191,12 @@ namespace Ixlelin.UserPanel
 			ZZVIEW_STAGEU_CODE = _STATUS_DATA["ZZVIEW_STAGEU_CODE"];
 			Trans = new StreamContext(DbName);
 			ZZTrace.Debug(ZFILE_NAME, "...123456...---" + ZZLiveBlock);
-			XLiveManagement zs = XLiveManagement.getInstance();
-			zs.DbName = DbName;
-			ZZLOGON_ID = zs[ZZLiveBlock].getValue("LOGON_ID");
+			XLiveManagement objLiveManagement = XLiveManagement.getInstance();
+			objLiveManagement.DbName = DbName;
+			ZZLOGON_ID = objLiveManagement[ZZLiveBlock].getValue("LOGON_ID");
 			// The language from the request state wins. The session value is used only when the
 			// request carries none.
-			if (LOGON_LANG == "") LOGON_LANG = zs[ZZLiveBlock].getValue("LOGON_LANG");
+			if (LOGON_LANG == "") LOGON_LANG = objLiveManagement[ZZLiveBlock].getValue("LOGON_LANG");
 			_Convert.ZZLiveBlock = ZZLiveBlock;
 			_Convert.Trans = Trans;
 			_Captions = new ZZCaptions();
@@ -211,8 +211,8 @@ namespace Ixlelin.UserPanel
 			oWindow.Trans = Trans;
 			oWindow.ZZLiveBlock = ZZLiveBlock;
 			oWindow.LOGON_LANG = LOGON_LANG;
-			ZZSetting zS = new ZZSetting();
-			zS.Trans = Trans;
+			ZZSetting objSetting = new ZZSetting();
+			objSetting.Trans = Trans;
 			_Captions.LoadCaption();
 			_WebOption.Name = "Txt_Quick_Field";
 			_WebOption.STATUS_CODE = "VIEW";
@@ -220,8 +220,8 @@ namespace Ixlelin.UserPanel
 			// When quick search on any column is on (the default is "YES"), the "any column" entry
 			// is added first so it comes before the single columns. The option control is also
 			// marked HIDDEN.
-			bool isSetting04 = zS.getBoolean("ZZLOOKUP_ANY_COLUMN", "YES");
-			if (isSetting04)
+			bool zLookupAnyColumn = objSetting.getBoolean("ZZLOOKUP_ANY_COLUMN", "YES");
+			if (zLookupAnyColumn)
 			{
 				_WebOption.Add("ZZLOOKUP_ANY_COLUMN", _Captions.Caption(UID_CODE, "lbl_ZZLOOKUP_ANY_COLUMN"));
 				_WebOption.STATUS_CODE = "HIDDEN";
@@ -244,9 +244,9 @@ namespace Ixlelin.UserPanel
 			XDepend objDepend = new XDepend();
 			objDepend.UID_CODE = UID_CODE;
 			objDepend.Trans = Trans;
-			ZZCDF zZcdf = new ZZCDF();
-			zZcdf.UID_CODE = UID_CODE;
-			zZcdf.Trans = Trans;
+			ZZCDF objCDF = new ZZCDF();
+			objCDF.UID_CODE = UID_CODE;
+			objCDF.Trans = Trans;
 			oXForm = new XForm();
 			oXForm.UID_CODE = UID_CODE;
 			oXForm.DbName = DbName;
@@ -587,11 +587,11 @@ namespace Ixlelin.UserPanel
 			//-----------------------------------------------------------------
 			//建立自定義欄位
 			//-----------------------------------------------------------------
-			zZcdf.Process();
+			objCDF.Process();
 			// Each user-defined field gets a control by CDF_TP_CODE: "D" gives a date box, "L" a
 			// check box, "N" a float box, and any other code a text box. The control name is
 			// "Txt_CDF_" plus CDF_CODE, so two rows with the same code would give the same name.
-			foreach(VContexts Vrow in zZcdf.ZZCDFS)
+			foreach(VContexts Vrow in objCDF.ZZCDFS)
 			{
 				AComponent objComponent;
 				if (Vrow.getValue("CDF_TP_CODE")=="D")
@@ -709,8 +709,7 @@ namespace Ixlelin.UserPanel
 			_WebCellsPanel.IsRender = true;
 			_WebCellsPanel.DbName = DbName;
 			// The list shows 15 rows per page.
-			int xsize								 = 15;
-			_WebCellsPanel.PageSize = xsize;
+			_WebCellsPanel.PageSize = 15;
 			_WebCellsPanel.OnInit(objHttpContext);
 			_WebCellsPanel.WxfLook_Up = true;
 			// The list panel is attached only when a query code is set. The same test guards the
