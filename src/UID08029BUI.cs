@@ -111,14 +111,14 @@ namespace Ixlelin.UserPanel
 			// MR_NO always comes from the UID08029A panel, whatever the branch. Every retrieve is
 			// therefore scoped to the requisition chosen on that screen.
 			objEntity.MR_NO = _UID08029BV.ZZPanels["UID08029A", "XMR_NO"];
-			ZZTrace.Debug(Ixlelin.UserPanel.UID08029BUI.ZFILE_NAME, "...123456...DATA_STATUS_CODE1 ");
+			ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE1 ");
 			UID08029BE oEntity = _UID08029BM.Retrieves(_XEventArgs, objEntity);
 
-			ZZTrace.Debug(Ixlelin.UserPanel.UID08029BUI.ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + oEntity.DATA_STATUS_CODE);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + oEntity.DATA_STATUS_CODE);
 			foreach (LogisticException oLogisticException in oEntity.Exceptions)
-				ZZTrace.Debug(Ixlelin.UserPanel.UID08029BUI.ZFILE_NAME, "...123456...Exceptions " + oLogisticException.Name + " - " + oLogisticException.Logistic + " - " + oLogisticException.Refx);
-			ZZTrace.Debug(Ixlelin.UserPanel.UID08029BUI.ZFILE_NAME, "...123456...Count " + oEntity.Exceptions.Count);
-			ZZTrace.Debug(Ixlelin.UserPanel.UID08029BUI.ZFILE_NAME, oEntity.MR_DT);
+				ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + oLogisticException.Name + " - " + oLogisticException.Logistic + " - " + oLogisticException.Refx);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + oEntity.Exceptions.Count);
+			ZZTrace.Debug(ZFILE_NAME, oEntity.MR_DT);
 			// Both branches do the same thing. The view entity is replaced only when the model
 			// reports "Verified". Otherwise the screen keeps its previous entity and shows only
 			// the exceptions.
@@ -169,10 +169,10 @@ namespace Ixlelin.UserPanel
 		public override void OnUpdate()
 		{
 			UID08029BE oEntity = _UID08029BM.Update(_UID08029BV.Entity);
-			ZZTrace.Debug(Ixlelin.UserPanel.UID08029BUI.ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + oEntity.DATA_STATUS_CODE);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + oEntity.DATA_STATUS_CODE);
 			foreach (LogisticException oLogisticException in oEntity.Exceptions)
-				ZZTrace.Debug(Ixlelin.UserPanel.UID08029BUI.ZFILE_NAME, "...123456...Exceptions " + oLogisticException.Name + " - " + oLogisticException.Logistic + " - " + oLogisticException.Refx);
-			ZZTrace.Debug(Ixlelin.UserPanel.UID08029BUI.ZFILE_NAME, "...123456...Count " + oEntity.Exceptions.Count);
+				ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + oLogisticException.Name + " - " + oLogisticException.Logistic + " - " + oLogisticException.Refx);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + oEntity.Exceptions.Count);
 			if (oEntity.Exceptions.Count == 0)
 			{
 				base.Trans.Commit();
@@ -187,10 +187,10 @@ namespace Ixlelin.UserPanel
 		public override void OnAddNew()
 		{
 			UID08029BE oEntity = _UID08029BM.AddNew(_UID08029BV.Entity);
-			ZZTrace.Debug(Ixlelin.UserPanel.UID08029BUI.ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + oEntity.DATA_STATUS_CODE);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE2 " + oEntity.DATA_STATUS_CODE);
 			foreach (LogisticException oLogisticException in oEntity.Exceptions)
-				ZZTrace.Debug(Ixlelin.UserPanel.UID08029BUI.ZFILE_NAME, "...123456...Exceptions " + oLogisticException.Name + " - " + oLogisticException.Logistic + " - " + oLogisticException.Refx);
-			ZZTrace.Debug(Ixlelin.UserPanel.UID08029BUI.ZFILE_NAME, "...123456...Count " + oEntity.Exceptions.Count);
+				ZZTrace.Debug(ZFILE_NAME, "...123456...Exceptions " + oLogisticException.Name + " - " + oLogisticException.Logistic + " - " + oLogisticException.Refx);
+			ZZTrace.Debug(ZFILE_NAME, "...123456...Count " + oEntity.Exceptions.Count);
 			if (oEntity.Exceptions.Count == 0)
 			{
 				base.Trans.Commit();
@@ -300,7 +300,7 @@ namespace Ixlelin.UserPanel
 				// transaction closed.
 				base.Trans.Close();
 				ZZTrace.Debug(ZFILE_NAME, "Finally");
-			};
+			}
 		}
 
 		public override void OnInit(System.Web.HttpContext objHttpContext)
@@ -308,8 +308,6 @@ namespace Ixlelin.UserPanel
 			// The view must be initialised first, because DbName, the event arguments and the
 			// logon ID are all read from it.
 			_UID08029BV.OnInit(objHttpContext);
-
-			base.DbName = _UID08029BV.DbName;
 
 			base.DbName = _UID08029BV.DbName;
 			base.ZZEventArgs = _UID08029BV.ZZEventArgs;
