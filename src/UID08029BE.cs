@@ -381,8 +381,8 @@ namespace Ixlelin.UserPanel
 		}
 		public string PK_DATA
 		{
-			// Encodes "MR_DT=" plus the date in Base64. For a date value D this gives
-			// Base64("MR_DT=D"). PICKUP splits this form on "=" to read MR_DT back.
+			// Encodes "MR_DT=" plus the line key in Base64. For a key value K this gives
+			// Base64("MR_DT=K"). PICKUP splits this form on "=" to read MR_DT back.
 			get { return ZZGeneral.Base64Encoder("MR_DT=" + MR_DT); }
 		}
 		#endregion

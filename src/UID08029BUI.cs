@@ -89,7 +89,7 @@ namespace Ixlelin.UserPanel
 			else if (cDefined_Code == "PICKUP")
 			{
 				// ZZEventOpts holds "key=value" pairs split on "|", with Base64 decoding. This is
-				// the form that PK_DATA on the entity produces from "MR_DT=" plus the date.
+				// the form that PK_DATA on the entity produces from "MR_DT=" plus the line key.
 				Spliter oSpliter = new Spliter(_UID08029BV.ZZEventOpts);
 				oSpliter.Separator = '|';
 				oSpliter.Separatorb = '=';
